@@ -68,9 +68,9 @@ namespace audAssetBuilderCommon
 
                         // A trailing separator is enforced so paths can be built by plain
                         // concatenation.
-                        if (!InputDirectory.EndsWith("\\"))
+                        if (!InputDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
-                            InputDirectory += "\\";
+                            InputDirectory += Path.DirectorySeparatorChar;
                         }
 
                         break;
@@ -179,8 +179,9 @@ namespace audAssetBuilderCommon
                 if (!outfi.Exists)
                 {
                     fi.CopyTo(fp);
-                    // outfi was created before the copy, so its cached state may predate the file;
-                    // IsReadOnly and Length may refresh it.
+                    // outfi was created before the copy, so its cached state is refreshed to see
+                    // the copy's attributes and length.
+                    outfi.Refresh();
                     if (outfi.IsReadOnly)
                     {
                         outfi.IsReadOnly = false;
@@ -229,9 +230,9 @@ namespace audAssetBuilderCommon
                     case "-outputDir":
                         OutputDirectory = args[++i];
 
-                        if (!OutputDirectory.EndsWith("\\"))
+                        if (!OutputDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
-                            OutputDirectory += "\\";
+                            OutputDirectory += Path.DirectorySeparatorChar;
                         }
 
                         break;

@@ -21,7 +21,7 @@ namespace audAssetBuilderCommon
 
             // Jenkins Hash
             uint hashcode = 0;
-            for (int i = 0; i < str.Length; ++i)
+            for (int i = 0; i < byteArray.Length; ++i)
             {
                 byte bv = byteArray[i];
 

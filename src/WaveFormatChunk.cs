@@ -21,7 +21,7 @@ namespace audAssetBuilderCommon
 
         /// <summary>
         /// Overwrites any existing file. BinaryWriter writes little-endian, and fields are not
-        /// padded, so the record is 26 bytes.
+        /// padded, so the record is 24 bytes.
         /// </summary>
         public void Serialize(string path)
         {
