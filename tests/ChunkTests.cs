@@ -25,24 +25,9 @@ namespace audAssetBuilderCommon.Tests
                 HasCustomLipsync = true,
             };
             chunk.Serialize("FORMAT.BIN");
-            byte[] bytes = File.ReadAllBytes("FORMAT.BIN");
 
-            Assert.Equal(24, bytes.Length);
-            Assert.Equal(new byte[] { 4, 3, 2, 1 }, bytes.Take(4));
-            using (BinaryReader reader = new BinaryReader(new MemoryStream(bytes)))
-            {
-                Assert.Equal(0x01020304u, reader.ReadUInt32());
-                Assert.Equal(-1, reader.ReadInt32());
-                Assert.Equal(44100, reader.ReadUInt16());
-                Assert.Equal(2, reader.ReadUInt16());
-                Assert.Equal(3, reader.ReadUInt16());
-                Assert.Equal(4, reader.ReadUInt16());
-                Assert.Equal(5, reader.ReadUInt16());
-                Assert.Equal(6, reader.ReadByte());
-                Assert.Equal(4, reader.ReadByte());
-                Assert.Equal(7, reader.ReadUInt16());
-                Assert.Equal(1, reader.ReadUInt16());
-            }
+            Assert.Equal(new byte[] { 4, 3, 2, 1, 0xFF, 0xFF, 0xFF, 0xFF, 0x44, 0xAC, 2, 0, 3, 0, 4, 0, 5, 0, 6, 4, 7, 0, 1, 0 },
+                         File.ReadAllBytes("FORMAT.BIN"));
 
             chunk.HasCustomLipsync = false;
             chunk.Serialize("FORMAT.BIN");
