@@ -25,25 +25,24 @@ namespace audAssetBuilderCommon
         /// </summary>
         public void Serialize(string path)
         {
-            System.IO.FileStream file = new System.IO.FileStream(path, FileMode.Create, FileAccess.Write);
-            BinaryWriter writer = new BinaryWriter(file);
+            using (System.IO.FileStream file = new System.IO.FileStream(path, FileMode.Create, FileAccess.Write))
+            using (BinaryWriter writer = new BinaryWriter(file))
+            {
+                writer.Write(LengthSamples);
+                writer.Write(LoopPointSamples);
+                writer.Write(SampleRate);
+                writer.Write(Headroom);
+                writer.Write(LoopBegin);
+                writer.Write(LoopEnd);
+                writer.Write(PlayEnd);
+                writer.Write(PlayBegin);
+                writer.Write(Format);
+                writer.Write(FirstPeakSample);
+                // The flag is written as a 16-bit value, 1 or 0, rather than a single bool byte.
+                writer.Write((ushort)(HasCustomLipsync ? 0x0001 : 0x0000));
 
-            writer.Write(LengthSamples);
-            writer.Write(LoopPointSamples);
-            writer.Write(SampleRate);
-            writer.Write(Headroom);
-            writer.Write(LoopBegin);
-            writer.Write(LoopEnd);
-            writer.Write(PlayEnd);
-            writer.Write(PlayBegin);
-            writer.Write(Format);
-            writer.Write(FirstPeakSample);
-            // The flag is written as a 16-bit value, 1 or 0, rather than a single bool byte.
-            writer.Write((ushort)(HasCustomLipsync ? 0x0001 : 0x0000));
-
-            writer.Flush();
-            writer.Close();
-            file.Close();
+                writer.Flush();
+            }
         }
     }
 }

@@ -62,24 +62,23 @@ namespace audAssetBuilderCommon
 
         public void Serialize(string path)
         {
-            System.IO.FileStream file = new System.IO.FileStream(path, FileMode.Create, FileAccess.Write);
-            BinaryWriter writer = new BinaryWriter(file);
-
-            // OrderBy is stable, so markers with equal offsets keep the order in which they were
-            // added.
-            var orderedList = this.OrderBy(m => m.SortKey);
-
-            foreach (var metaMarker in orderedList)
+            using (System.IO.FileStream file = new System.IO.FileStream(path, FileMode.Create, FileAccess.Write))
+            using (BinaryWriter writer = new BinaryWriter(file))
             {
-                writer.Write(metaMarker.CategoryHash);
-                writer.Write(metaMarker.NameHash);
-                writer.Write(metaMarker.TimeOffset);
-                writer.Write(metaMarker.Data);
-            }
+                // OrderBy is stable, so markers with equal offsets keep the order in which they were
+                // added.
+                var orderedList = this.OrderBy(m => m.SortKey);
 
-            writer.Flush();
-            writer.Close();
-            file.Close();
+                foreach (var metaMarker in orderedList)
+                {
+                    writer.Write(metaMarker.CategoryHash);
+                    writer.Write(metaMarker.NameHash);
+                    writer.Write(metaMarker.TimeOffset);
+                    writer.Write(metaMarker.Data);
+                }
+
+                writer.Flush();
+            }
         }
     }
 }
