@@ -262,10 +262,7 @@ namespace audAssetBuilderCommon
                         StreamingBlockBytes = UInt32.Parse(args[++i]);
                         break;
                     case "-compressionType":
-                        {
-                            string compressionType = args[++i].ToUpper();
-                            CompressionType = compressionType;
-                        }
+                        CompressionType = args[++i].ToUpper();
                         break;
                 }
             }
