@@ -27,8 +27,8 @@ namespace audAssetBuilderCommon
             WaveMetadataMarker m = new WaveMetadataMarker();
             if (strings.Count >= 1)
             {
-                uint crc = Hash.Generate(strings[0]);
-                m.CategoryHash = PlatformSpecific.FixEndian(crc, m_Platform);
+                uint categoryHash = Hash.Generate(strings[0]);
+                m.CategoryHash = PlatformSpecific.FixEndian(categoryHash, m_Platform);
             }
             if (strings.Count >= 2)
             {
@@ -41,8 +41,8 @@ namespace audAssetBuilderCommon
                 }
                 else
                 {
-                    uint marker = Hash.Generate(strings[1]);
-                    m.NameHash = PlatformSpecific.FixEndian(marker, m_Platform);
+                    uint nameHash = Hash.Generate(strings[1]);
+                    m.NameHash = PlatformSpecific.FixEndian(nameHash, m_Platform);
                 }
             }
             if (strings.Count >= 3)
